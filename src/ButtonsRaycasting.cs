@@ -12,7 +12,7 @@ public class ButtonsRaycasting : MonoBehaviour {
 	public GameObject loading;
 	public GameObject joystick;
 	// Use this for initialization
-	void start () {
+	void Start () {
 		loading.SetActive (false);
 		joystick.SetActive (true);
 	}

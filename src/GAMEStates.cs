@@ -67,10 +67,11 @@ public class GAMEStates : MonoBehaviour {
 	public void isfinish()
 	{
 		// Progress only rises: the saved index is kept if it is already higher, and level10 never
-		// writes it.
-		if(Application.loadedLevelName != "level10" && PlayerPrefs.GetInt("opl") < Application.loadedLevel)
+		// writes it. Level N sits at build index N+1 and its button at index N-1, so saving
+		// loadedLevel-1 unlocks the next button.
+		if(Application.loadedLevelName != "level10" && PlayerPrefs.GetInt("opl") < Application.loadedLevel-1)
 			{
-			PlayerPrefs.SetInt("opl", Application.loadedLevel);
+			PlayerPrefs.SetInt("opl", Application.loadedLevel-1);
 			}
 		butttons.SetActive(false);
 		ispauseActive = true;

@@ -27,7 +27,7 @@ public class ManuSceneScript : MonoBehaviour {
 			if(Input.GetMouseButtonUp(0)){
 				ButtonSelector(hit.collider.name,false);
 				if(hit.collider.name=="play"){
-					Application.LoadLevel("LevelsScene");
+					Application.LoadLevel("LevelSelect");
 					AdController.initAdWithSectionId("YOUR_AD_SECTION_ID",AdController.TYPE_DISPLAY);
 					AdController.loadAd();
 				}
