@@ -31,11 +31,11 @@ public class GAMEStates : MonoBehaviour {
 		
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{
-			// Escape pauses while the buttons are visible; otherwise it resumes and shows them
+			// Escape pauses while the buttons are visible; while paused it resumes and shows them
 			// again.
 			if(butttons.activeSelf)
 				ispause(true);
-			else
+			else if(pause.activeSelf)
 				ispause(false);
 		}
 	}
@@ -44,6 +44,7 @@ public class GAMEStates : MonoBehaviour {
 	{
 		if(a)
 		{
+			butttons.SetActive(false);
 			pause.SetActive(true);
 			ispauseActive = true;
 		}

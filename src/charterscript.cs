@@ -66,12 +66,12 @@ public class charterscript : MonoBehaviour {
 			cc.Move(forward * 2.0f  * Time.deltaTime);
 		}
 		Debug.DrawRay(transform.position + transform.up * 1.0f, forward, Color.red);
-		// Anything within 5 units ahead that isn't tagged "jump" turns the character 90° left or
-		// right at random.
+		// Anything within 5 units ahead that isn't tagged "jump" or the "m1" marker turns the
+		// character 90° left or right at random.
 		if( Physics.Raycast( transform.position + transform.up * 1.0f, forward
 		,out hit,5.0f)  )
 		{
-			if(hit.collider !=null && hit.collider.tag!="jump"){
+			if(hit.collider !=null && hit.collider.tag!="jump" && hit.collider.name!="m1"){
 				int r= Random.Range(0,2);
 				if(r==0){ 
 					my.eulerAngles =new Vector3(0,my.eulerAngles.y+90,0);

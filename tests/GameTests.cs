@@ -85,12 +85,12 @@ public class GameTests {
 	public void FinishingUnlocksTheNextLevelOnly () {
 		Run ("tap play", "tap 1", "back");
 		Assert.True (GAMEStates.ispauseActive);
-		Run ("finish");
+		Run ("back", "finish");
 		Assert.Equal (1, PlayerPrefs.GetInt ("opl"));
 		Assert.True (Get ("complete").activeSelf);
 		Run ("back");
-		Assert.False (GAMEStates.ispauseActive);
-		Assert.True (Get ("butttons").activeSelf);
+		Assert.True (GAMEStates.ispauseActive);
+		Assert.False (Get ("butttons").activeSelf);
 		PlayerPrefs.SetInt ("opl", 5);
 		Run ("finish");
 		Assert.Equal (5, PlayerPrefs.GetInt ("opl"));
@@ -145,6 +145,9 @@ public class GameTests {
 		Run ("wait 1");
 		Assert.Equal (z + 2, Position ("dog").z, 2);
 		Run ("wait 3");
+		Assert.Equal (90, Heading ("dog"));
+		Get ("dog").transform.eulerAngles = new Vector3 (0, 0, 0);
+		Run ("wait 9");
 		Assert.Equal (90, Math.Abs (Heading ("dog") - 180));
 	}
 
