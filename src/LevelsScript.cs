@@ -118,14 +118,14 @@ public class LevelsScript : MonoBehaviour {
 			}
 		}
 	}
-	void ButtonSelector(string go, bool a){
+	void ButtonSelector(string buttonName, bool pressed){
 		// Looks the object up by name, so button names must be unique in the scene.
-		SpriteRenderer temp=GameObject.Find(go).GetComponent<SpriteRenderer>();
-		if(a){
-			temp.color=Color.gray;
+		SpriteRenderer sprite=GameObject.Find(buttonName).GetComponent<SpriteRenderer>();
+		if(pressed){
+			sprite.color=Color.gray;
 		}
 		else{
-			temp.color=Color.white;
+			sprite.color=Color.white;
 		}
 	}
 }

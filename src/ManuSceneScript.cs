@@ -46,15 +46,15 @@ public class ManuSceneScript : MonoBehaviour {
 		}	
 	}
 	
-	void ButtonSelector(string go , bool a){
-		SpriteRenderer temp=GameObject.Find(go).GetComponent<SpriteRenderer>();
+	void ButtonSelector(string buttonName , bool pressed){
+		SpriteRenderer sprite=GameObject.Find(buttonName).GetComponent<SpriteRenderer>();
 		// Skips tinting when the hit object has no SpriteRenderer.
-		if(temp!=null)
-		if(a){
-			temp.color=Color.gray;
+		if(sprite!=null)
+		if(pressed){
+			sprite.color=Color.gray;
 		}
 		else{
-			temp.color=Color.white;
+			sprite.color=Color.white;
 		}
 	}
 	
