@@ -14,7 +14,6 @@ public	TextMesh timetext;
 			// Truncates to whole seconds, so 75.6 shows as 01:15.
 			int min = ((int)timever  / 60);
 		int sec = ((int)timever % 60);
-		int milisec = ((int)(timever*100)%100);
 		if(timever > 0 )
 		timetext.text = string.Format("{0:00}:{1:00}",min,sec);
 		else
